@@ -197,6 +197,16 @@ namespace MPMileage
 		private int _nErrorFieldSize;
 
 		private string _sRequiredComment;
+
+		/// <summary>
+		/// Mono's System.Data lacks the ODBC schema metadata that GetSchema reads; this assembly
+		/// embeds a minimal copy under the same name.
+		/// </summary>
+		static DataManager()
+		{
+			AppDomain.CurrentDomain.ResourceResolve += ( sender, args ) =>
+				args.Name == "System.Data.Odbc.OdbcMetaData.xml" ? typeof( DataManager ).Assembly : null;
+		}
 		
 		internal DataManager( ParameterModel pm )
 		{
@@ -624,7 +634,7 @@ namespace MPMileage
 			// Which columns are required?
 			string sWhereClausePartC = sWhereClausePartB;
 
-			if ( myPM.LocationType == LocationTypeEnum.Pushpin )
+			if ( myPM.LocationType == LocationTypeEnum.Pushpins )
 			{
 				if ( sWhereClausePartB.Length > 0 )
 					sWhereClausePartB = sWhereClausePartB + " AND ";
@@ -658,7 +668,7 @@ namespace MPMileage
 		private string ConstructRequiredColumns()
 		{
 			string sCols = "";
-			if ( myPM.LocationType == LocationTypeEnum.Pushpin )
+			if ( myPM.LocationType == LocationTypeEnum.Pushpins )
 			{
 				sCols = "DISTINCT [" + myPM.ColumnStart_Pushpin
 						+ "], [" + myPM.ColumnEnd_Pushpin + "] ";
@@ -985,7 +995,7 @@ namespace MPMileage
 		private bool CheckLocationColumns( out string required_comment )
 		{
 			required_comment = "";
-			if ( myPM.LocationType == LocationTypeEnum.Pushpin )
+			if ( myPM.LocationType == LocationTypeEnum.Pushpins )
 			{
 				if ( myPM.ColumnStart_Pushpin.Length == 0 )
 					required_comment = "You must select a database column for your start locations.";
@@ -1239,7 +1249,7 @@ namespace MPMileage
 		internal string CreateUpdateWhereClause( WorkUnit wu, ParameterModel pm )
 		{
 			string sWClause = "";
-			if ( myPM.LocationType == LocationTypeEnum.Pushpin )
+			if ( myPM.LocationType == LocationTypeEnum.Pushpins )
 			{
 				sWClause = " WHERE [" + myPM.ColumnStart_Pushpin + "]='" + DoubleUpQuotes( wu.StartLocation.PinName ) +
 						"' AND [" + myPM.ColumnEnd_Pushpin + "]='" + DoubleUpQuotes( wu.EndLocation.PinName ) + "'";

@@ -236,7 +236,7 @@ namespace MPMileage
             location2 = this.FindLocation(wu.EndLocation);
             if (location2 == null)
             {
-                Marshal.ReleaseComObject(@object);
+                ReleaseComObject(@object);
                 wu.SetError(WorkUnit.ErrorCode.BadEnd);
                 return false;
             }
@@ -252,8 +252,8 @@ namespace MPMileage
                 args[0] = location2;
                 num3 = (double)@object.GetType().InvokeMember("DistanceTo", System.Reflection.BindingFlags.InvokeMethod, null, @object, args);
                 wu.Save(num3, 0.0, 0.0);
-                Marshal.ReleaseComObject(@object);
-                Marshal.ReleaseComObject(location2);
+                ReleaseComObject(@object);
+                ReleaseComObject(location2);
                 if (myPM.RestartInterval > 0)
                     this._iRouteCounter++;
                 return false;
@@ -291,8 +291,8 @@ namespace MPMileage
                 // A failed calculation is final for this unit: it is marked BadRoute and not
                 // retried.
                 wu.SetError(WorkUnit.ErrorCode.BadRoute);
-                Marshal.ReleaseComObject(@object);
-                Marshal.ReleaseComObject(location2);
+                ReleaseComObject(@object);
+                ReleaseComObject(location2);
                 return false;
             }
             try
@@ -309,14 +309,14 @@ namespace MPMileage
             {
                 // The unit is not marked as failed here; the caller restarts MapPoint and runs it
                 // again.
-                Marshal.ReleaseComObject(@object);
-                Marshal.ReleaseComObject(location2);
+                ReleaseComObject(@object);
+                ReleaseComObject(location2);
                 return true;
             }
             time = this.myPM.ConvertTime(num2);
             wu.Save(num4, time, (double)cost);
-            Marshal.ReleaseComObject(@object);
-            Marshal.ReleaseComObject(location2);
+            ReleaseComObject(@object);
+            ReleaseComObject(location2);
             return false;
         }
 
@@ -423,13 +423,13 @@ namespace MPMileage
                 args = new object[1];
                 args[0] = 1;
                 object ret = obj2.GetType().InvokeMember("Item", System.Reflection.BindingFlags.GetProperty, null, obj2, args);
-                Marshal.ReleaseComObject(obj2);
+                ReleaseComObject(obj2);
                 double lng = (double)ret.GetType().InvokeMember("Longitude", System.Reflection.BindingFlags.GetProperty, null, ret, null);
                 double lat = (double)ret.GetType().InvokeMember("Latitude", System.Reflection.BindingFlags.GetProperty, null, ret, null);
                 this._controller.LocationCache.AddAddress(street, city, othercity, region, postcode, country, lng, lat);
                 return ret;
             }
-            Marshal.ReleaseComObject(obj2);
+            ReleaseComObject(obj2);
             this._controller.LocationCache.AddAddressNotFound(street, city, othercity, region, postcode, country);
             return null;
         }
@@ -472,7 +472,16 @@ namespace MPMileage
                 @object.GetType().InvokeMember("TimeBetweenRests", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param1_TimeBetweenRests);
                 @object.GetType().InvokeMember("RestStopDuration", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param1_RestStopDuration);
             }
-            Marshal.ReleaseComObject(@object);
+            ReleaseComObject(@object);
+        }
+
+        /// <summary>
+        /// Releases a COM object; a managed stand-in needs no release.
+        /// </summary>
+        private static void ReleaseComObject(object o)
+        {
+            if (Marshal.IsComObject(o))
+                Marshal.ReleaseComObject(o);
         }
 
         /// <summary>
@@ -485,7 +494,6 @@ namespace MPMileage
             object[] objArray;
             object[] objArray2;
             bool flag;
-            Type typeFromProgID;
             if (this._mpApp != null)
                 this.CloseMapPoint();
             lock (_oCreatorLock)
@@ -497,8 +505,7 @@ namespace MPMileage
                 {
                     try
                     {
-                        typeFromProgID = Type.GetTypeFromProgID("MapPoint.Application");
-                        this._mpApp = Activator.CreateInstance(typeFromProgID);
+                        this._mpApp = Microsoft.VisualBasic.Interaction.CreateObject("MapPoint.Application");
                         // Keeps the instance hidden.
                         this._mpApp.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.SetProperty, null, this._mpApp, this.Param1_False);
                         flag = false;
