@@ -26,6 +26,7 @@ namespace MPMileage.Tests
                 form.Show();
                 Assert.AreEqual( "MPMileage: Trial", form.Text );
                 Assert.IsTrue( TestEnvironment.Find<System.Windows.Forms.Button>( form, "buttonRegister" ).Visible );
+                TestEnvironment.Find<System.Windows.Forms.Button>( form, "buttonHelp" ).PerformClick();
             }
         }
 
