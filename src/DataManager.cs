@@ -1340,6 +1340,7 @@ namespace MPMileage
 			try
 			{
 				int i = cUpdate.ExecuteNonQuery();
+				cUpdate.Dispose();
 				// Adds the number of rows affected, which for pushpins can be several rows per
 				// unit.
 				_nRowsWritten += i;

@@ -97,17 +97,18 @@ namespace MPMileage.Tests
             Assert.AreEqual( "Start not found", rows.Rows[3]["Error"] );
         }
 
-        [Test]
-        public void AddressesAreFoundThroughTheGazetteer()
+        [TestCase( true )]
+        [TestCase( false )]
+        public void AddressesAreFoundThroughTheGazetteer( bool useFixedCountry )
         {
-            TripDatabase.Create( "AddressesDSN",
+            TripDatabase.Create( "AddressesDSN" + useFixedCountry,
                 "(StartCity, StartRegion, EndZip) VALUES ('Chicago', 'IL', '02108')",
                 "(StartCity, StartRegion, EndZip) VALUES ('Atlantis', 'IL', '02108')" );
-            ParameterModel pm = Model( "AddressesDSN", LocationTypeEnum.StreetAddress );
+            ParameterModel pm = Model( "AddressesDSN" + useFixedCountry, LocationTypeEnum.StreetAddress );
             pm.ColumnStart_City = "StartCity";
             pm.ColumnStart_Region = "StartRegion";
             pm.ColumnEnd_Postcode = "EndZip";
-            pm.UseFixedCountry = true;
+            pm.UseFixedCountry = useFixedCountry;
             pm.FixedCountry = "United States";
 
             DataTable rows = Run( pm );

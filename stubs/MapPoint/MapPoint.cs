@@ -89,7 +89,8 @@ namespace MapPoint
 
         /// <summary>
         /// Looks the address up in the gazetteer: by postcode when one is given, else by city (and
-        /// region when given), within the country. The street and other city are not used.
+        /// region when given), within the country, or in every country when the country is 0 (none
+        /// given). The street and other city are not used.
         /// </summary>
         public FindResults FindAddressResults(string street, string city, string otherCity, string region, string postcode, int country)
         {
@@ -99,7 +100,7 @@ namespace MapPoint
             List<Location> found = new List<Location>();
             foreach (string[] f in Gazetteer.Places)
             {
-                if (int.Parse(f[0], CultureInfo.InvariantCulture) != country)
+                if (country != 0 && int.Parse(f[0], CultureInfo.InvariantCulture) != country)
                     continue;
                 bool match = postcode.Length > 0 ? Same(f[3], postcode)
                     : city.Length > 0 && Same(f[1], city) && (region.Length == 0 || Same(f[2], region));
