@@ -125,7 +125,7 @@ namespace MPMileage
         private void DoProcessing()
         {
             /// Connect to the database to fetch data rows 
-            if (!myDM.OpenForProcessing()) { MessageBox.Show("Could not open the database.", "MPMileage: Error", MessageBoxButtons.OK, MessageBoxIcon.Error); }
+            if (!myDM.OpenForProcessing()) { MessageBox.Show("Could not open the database.", "MPMileage: Error", MessageBoxButtons.OK, MessageBoxIcon.Error); _bError = true; }
 
             // Each run gets a fresh cache, which is cleared again when processing ends.
             myCache = new LocationCache();
@@ -200,8 +200,8 @@ namespace MPMileage
 
                 /// if all threads have completed, stop here
                 bool allThreadsAreDone = true;
-                // This check runs after the commit step, so the loop ends only after this pass's
-                // output has been saved.
+                // A worker can queue its last result after the commit step, so the loop also waits
+                // for the output queue to be empty.
                 foreach (ProcessingThread th in _thProcessors)
                 {
                     if (th.Error) { _bError = true; }
@@ -209,8 +209,9 @@ namespace MPMileage
                     allThreadsAreDone = allThreadsAreDone && th.Finished;
                 }
 
-                // All workers have finished, so the stop-and-wait block below is skipped.
-                if (allThreadsAreDone) { break; }       // stop looping and write out the final results
+                // All workers have finished and every result is saved, so the stop-and-wait block
+                // below is skipped.
+                if (allThreadsAreDone && _outputQueue.Count == 0) { break; }       // stop looping and write out the final results
 
                 /// if we've done nothing during this whole loop pass--no new data, no new results--and no errors occurred, sleep.
                 if (!processedSomethingThisPass && !_bStopNow && !_bError)

@@ -17,10 +17,10 @@ namespace MPMileage
             // A duplicate key makes Add throw, which would fail the type initializer the first
             // time the class is used.
             _lut = new Dictionary<string, int>();
-            _lut.Add("austria", 14); _lut.Add("au", 14);
+            _lut.Add("austria", 14); _lut.Add("at", 14);
             _lut.Add("belgium", 21); _lut.Add("be", 21);
             _lut.Add("canada", 39); _lut.Add("ca", 39);
-            _lut.Add("denmark", 61); _lut.Add("d", 61);
+            _lut.Add("denmark", 61); _lut.Add("dk", 61);
             _lut.Add("finland", 77); _lut.Add("fi", 77);
             _lut.Add("france", 84); _lut.Add("fr", 84);
             _lut.Add("germany", 94); _lut.Add("de", 94);

@@ -210,6 +210,7 @@ namespace MPMileage
 			}
 			comboBoxType.SelectedIndex = myDM.FindIndexForType(myPM.DataSource);
 			checkBoxHeader.Checked = myPM.HeaderPresent;
+			checkBoxSetUserPassword.Checked = myPM.ODBC_SetUser;
 			// The RowSelectionModeEnum and LocationTypeEnum casts rely on the enum order matching
 			// the combo item order, e.g. 0 = "all rows", 2 = "rows not marked as".
 			cbCalcSelector.SelectedIndex = (int)myPM.RowSelectionMode;
@@ -252,6 +253,7 @@ namespace MPMileage
 					textBoxDataSource.Text = dsf.UserDSN;
 					ChangeDatabaseName(dsf.UserDSN);
 				}
+				dsf.Dispose();
 			}
 			else if (myPM.DataSource == DataSourceEnum.ODBCSystem)
 			{
@@ -261,6 +263,7 @@ namespace MPMileage
 					textBoxDataSource.Text = dsf.UserDSN;
 					ChangeDatabaseName(dsf.UserDSN);
 				}
+				dsf.Dispose();
 			}
 			else
 			{
@@ -526,6 +529,7 @@ namespace MPMileage
 				// The data source is reopened so new credentials take effect.
 				ChangeDatabaseName (myPM.DataSourceFile);
 			}
+			upf.Dispose();
 		}
 
 		private void checkBoxSetUserPassword_CheckedChanged(object sender, System.EventArgs e)

@@ -258,6 +258,7 @@ namespace MPMileage
 									RegistryKey keyProgID = keyCurrent.OpenSubKey( "ProgID", false );
 									string[] asNames = keyProgID.GetValueNames();
 									string sProgID = (string)keyProgID.GetValue( asNames[ 0 ] );
+									keyProgID.Close();
 									// Starts at 1 to skip the unknown type. A Jet or ACE ProgID
 									// matches both its Excel entry and its Access entry, so one
 									// registry hit adds two types.
@@ -266,7 +267,9 @@ namespace MPMileage
 										if ( !IsODBC(j) && DataProviderProgIDs[ j ] == sProgID )
 											_eaAvailableTypes[ _numAvailableTypes++ ] = (DataSourceEnum) j;
 									}
+									keyOLEDB.Close();
 								}
+								keyCurrent.Close();
 							}
 						}
 						catch ( Exception ex )
@@ -416,7 +419,7 @@ namespace MPMileage
 						{
 							if ( tableName[ 0 ] == '\'' )
 								tableName = tableName.Substring( 0, tableName.IndexOf( "$'" ) + 2 );
-							else
+							else if ( tableName.IndexOf( "$" ) >= 0 )
 								tableName = tableName.Substring( 0, tableName.IndexOf( "$" ) + 1 );
 
 							bool bContains = false;

@@ -294,28 +294,27 @@ namespace MPMileage
 				}
 			}
 			// When the stored key matches no column, the first key column becomes the key and is
-			// written to the model. If there are no key columns, setting index 0 throws
-			// ArgumentOutOfRangeException.
-			if (this.cbPrimaryKey.SelectedIndex < 0) // no PrimaryKey set
+			// written to the model. Without key columns the key stays unset.
+			if (this.cbPrimaryKey.SelectedIndex < 0 && idColumns.Count > 0) // no PrimaryKey set
 			{
 				this.cbPrimaryKey.SelectedIndex = 0;
 				this.myPM.Column_PKey = this.cbPrimaryKey.SelectedItem as string;
 			}
 			// For coordinates, index 0 is the first numeric column, so an unset coordinate falls
-			// back to that column. This needs at least one numeric column, or index 0 throws.
-			if (this.cbLongitudeStart.SelectedIndex < 0) // no longitudes set
+			// back to that column. Without numeric columns the coordinates stay unset.
+			if (this.cbLongitudeStart.SelectedIndex < 0 && locationNumColumns.Count > 0) // no longitudes set
 			{
 				this.cbLongitudeStart.SelectedIndex = 0;
 			}
-			if (this.cbLatitudeStart.SelectedIndex < 0) // no latitudes
+			if (this.cbLatitudeStart.SelectedIndex < 0 && locationNumColumns.Count > 0) // no latitudes
 			{
 				this.cbLatitudeStart.SelectedIndex = 0;
 			}
-			if (this.cbLongitudeEnd.SelectedIndex < 0) // no longitudes set
+			if (this.cbLongitudeEnd.SelectedIndex < 0 && locationNumColumns.Count > 0) // no longitudes set
 			{
 				this.cbLongitudeEnd.SelectedIndex = 0;
 			}
-			if (this.cbLatitudeEnd.SelectedIndex < 0) // no latitudes
+			if (this.cbLatitudeEnd.SelectedIndex < 0 && locationNumColumns.Count > 0) // no latitudes
 			{
 				this.cbLatitudeEnd.SelectedIndex = 0;
 			}

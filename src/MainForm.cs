@@ -582,10 +582,12 @@ namespace MPMileage
                     string filename = args[0];
 
                     IFormatter formatter = new BinaryFormatter();
-                    Stream stream = new FileStream( filename,
-                      FileMode.Open, FileAccess.Read, FileShare.Read );
-                    myPM = (ParameterModel)formatter.Deserialize( stream );
-                    stream.Close();
+                    formatter.Binder = new ParameterModelBinder();
+                    using( Stream stream = new FileStream( filename,
+                      FileMode.Open, FileAccess.Read, FileShare.Read ) )
+                    {
+                        myPM = (ParameterModel)formatter.Deserialize( stream );
+                    }
                     myPM.ConfigFile = filename;
                 }
                 catch
@@ -679,7 +681,7 @@ namespace MPMileage
             buttonSaveConfig.Enabled = ok;
             numericUpDownThreads.Enabled = ok;
             comboBoxRouteType.Enabled = ok;
-            buttonStartStop.Enabled = !myKV.Expired;
+            buttonStartStop.Enabled &= !myKV.Expired;
 
             // Trial stuff. Remind them!
             if( myKV.Expired )
@@ -873,10 +875,21 @@ namespace MPMileage
 
                     // Load the settings
                     IFormatter formatter = new BinaryFormatter();
-                    Stream stream = new FileStream( filename,
-                      FileMode.Open, FileAccess.Read, FileShare.Read );
-                    myPM = (ParameterModel)formatter.Deserialize( stream );
-                    stream.Close();
+                    formatter.Binder = new ParameterModelBinder();
+                    try
+                    {
+                        using( Stream stream = new FileStream( filename,
+                          FileMode.Open, FileAccess.Read, FileShare.Read ) )
+                        {
+                            myPM = (ParameterModel)formatter.Deserialize( stream );
+                        }
+                    }
+                    catch
+                    {
+                        MessageBox.Show( "The specified configuration file could not be read.",
+                            "MPMileage: Load Configuration", MessageBoxButtons.OK, MessageBoxIcon.Warning );
+                        return;
+                    }
                     myPM.ConfigFile = filename;
 
                     // Reset our controller

@@ -220,4 +220,18 @@ namespace MPMileage
             }
         }
     }
+
+    /// <summary>
+    /// Lets a configuration file build only this program's own types: the model and its enums.
+    /// </summary>
+    internal class ParameterModelBinder : SerializationBinder
+    {
+        public override Type BindToType( string assemblyName, string typeName )
+        {
+            Assembly own = typeof( ParameterModel ).Assembly;
+            if( new AssemblyName( assemblyName ).Name != own.GetName().Name )
+                throw new SerializationException( "Not an MPMileage type: " + typeName );
+            return own.GetType( typeName, true );
+        }
+    }
 }

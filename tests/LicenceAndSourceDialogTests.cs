@@ -62,6 +62,43 @@ namespace MPMileage.Tests
 		}
 
 		[Test]
+		public void DatabaseDialogShowsTheSavedUserOverride()
+		{
+			TripDatabase.Create("OverrideDSN");
+			ParameterModel pm = new ParameterModel();
+			pm.DataSource = DataSourceEnum.ODBC;
+			pm.DataSourceFile = "OverrideDSN";
+			pm.ODBC_SetUser = true;
+			pm.ODBC_User = "tester";
+			using (DataForm form = new DataForm(pm, new DataManager(pm)))
+			{
+				form.Show();
+				Assert.IsTrue(TestEnvironment.Find<CheckBox>(form, "checkBoxSetUserPassword").Checked);
+				Assert.IsTrue(TestEnvironment.Find<Button>(form, "buttonSetUser").Enabled);
+				Assert.IsTrue(pm.ODBC_SetUser);
+				form.Close();
+			}
+		}
+
+		[Test]
+		public void ColumnDialogOpensOnATableWithoutKeyColumns()
+		{
+			TripDatabase.Create("NoKeyDSN");
+			TripDatabase.Query("NoKeyDSN", "CREATE TABLE Legs (StartLat REAL, StartLng REAL, EndLat REAL, EndLng REAL)");
+			ParameterModel pm = new ParameterModel();
+			pm.DataSource = DataSourceEnum.ODBC;
+			pm.DataSourceFile = "NoKeyDSN";
+			pm.Table = "Legs";
+			pm.LocationType = LocationTypeEnum.Coordinates;
+			DataManager dm = new DataManager(pm);
+			dm.AttemptToOpenEverything();
+			using (InputLocationForm form = new InputLocationForm(pm, dm))
+			{
+				Assert.AreEqual("", pm.Column_PKey);
+			}
+		}
+
+		[Test]
 		public void UserPasswordWritesModelOnlyOnOK()
 		{
 			ParameterModel pm = new ParameterModel();

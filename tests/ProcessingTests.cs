@@ -119,6 +119,31 @@ namespace MPMileage.Tests
         }
 
         [Test]
+        public void CountryCodesFindTheirOwnCountry()
+        {
+            Assert.AreEqual( 61, CountryLUT.FindCountry( "DK" ) );
+            Assert.AreEqual( 14, CountryLUT.FindCountry( "AT" ) );
+            Assert.AreEqual( 0, CountryLUT.FindCountry( "AU" ) );
+        }
+
+        [Test]
+        public void ATableGoneBeforeStartEndsInAnError()
+        {
+            TripDatabase.Create( "VanishingDSN", NewYorkToLosAngeles );
+            ParameterModel pm = Coordinates( "VanishingDSN" );
+            Controller controller = new Controller( pm );
+            Assert.IsTrue( controller.DataManager.AttemptToOpenEverything() );
+            TripDatabase.Query( "VanishingDSN", "ALTER TABLE Trips RENAME TO Gone" );
+
+            CollectionAssert.AreEqual( new[] { "MPMileage: Error" }, TestEnvironment.AnsweringDialogs( () =>
+            {
+                controller.StartProcessing();
+                controller.WaitUntilThreadHasStopped();
+            } ) );
+            Assert.IsTrue( controller.Error );
+        }
+
+        [Test]
         public void RowsNotMarkedAsOkayLeaveFinishedRowsAlone()
         {
             TripDatabase.Create( "SelectionDSN", NewYorkToLosAngeles,

@@ -1,6 +1,7 @@
 using Microsoft.Win32;
 using NUnit.Framework;
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -26,6 +27,7 @@ namespace MPMileage.Tests
                 form.Show();
                 Assert.AreEqual( "MPMileage: Trial", form.Text );
                 Assert.IsTrue( TestEnvironment.Find<System.Windows.Forms.Button>( form, "buttonRegister" ).Visible );
+                Assert.IsFalse( TestEnvironment.Find<System.Windows.Forms.Button>( form, "buttonStartStop" ).Enabled );
                 TestEnvironment.Find<System.Windows.Forms.Button>( form, "buttonHelp" ).PerformClick();
             }
         }
@@ -53,6 +55,27 @@ namespace MPMileage.Tests
                 Assert.AreEqual( file, form.myPM.ConfigFile );
             }
             File.Delete( file );
+        }
+
+        [Test]
+        public void AnUnreadableConfigurationIsRefusedOnLoad()
+        {
+            string folder = Path.Combine( Path.GetTempPath(), "load-" + Guid.NewGuid() );
+            Directory.CreateDirectory( folder );
+            string file = Path.Combine( folder, "broken.mpm" );
+            File.WriteAllText( file, "not a configuration" );
+
+            using( MainForm form = new MainForm( new string[0] ) )
+            {
+                form.Show();
+                ParameterModel before = form.myPM;
+                before.ConfigFile = file;
+                List<string> titles = TestEnvironment.AnsweringDialogs(
+                    () => TestEnvironment.Find<System.Windows.Forms.Button>( form, "buttonLoadConfig" ).PerformClick() );
+                CollectionAssert.AreEqual( new[] { "Select the MPMileage configuration file to read", "MPMileage: Load Configuration" }, titles );
+                Assert.AreSame( before, form.myPM );
+            }
+            Directory.Delete( folder, true );
         }
 
         [Test]
