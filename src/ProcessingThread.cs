@@ -1,4 +1,3 @@
-using Microsoft.Win32;
 using System;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -139,7 +138,7 @@ namespace MPMileage
         {
             while (this._bFinished == false)
             {
-                System.Threading.Thread.Sleep(250);
+                Thread.Sleep(ProcessingParams.SleepPeriod);
             }
         }
 
@@ -169,7 +168,7 @@ namespace MPMileage
             this._bFinished = false;
             // Blocks until an item arrives and ends once the input queue is marked complete and
             // drained.
-            foreach (WorkUnit y in _controller.InputQueue.GetConsumingEnumerable())
+            foreach (WorkUnit wu in _controller.InputQueue.GetConsumingEnumerable())
             {
                 // The unit just taken is dropped. It is neither output nor put back.
                 if (this._bStopNow || this._bError)
@@ -183,7 +182,7 @@ namespace MPMileage
                 // A true result means reading the route results failed. MapPoint is restarted and
                 // the same unit is retried until it succeeds, a stop is requested, or MapPoint
                 // cannot be restarted.
-                while (ProcessWorkUnit(y) && this._bStopNow == false)
+                while (ProcessWorkUnit(wu) && this._bStopNow == false)
                 {
                     this.CloseMapPointForRestart();
                     this._iRouteCounter = 0;
@@ -197,7 +196,7 @@ namespace MPMileage
 
                 if (this._bStopNow == false)
                 {
-                    _controller.OutputQueue.Add(y);
+                    _controller.OutputQueue.Add(wu);
                     // A periodic restart. From then on, every thread uses the full interval:
                     // thread 1 in the example above restarts after 25, 125, 225 routes.
                     if (this._nRestartInterval > 0 && this._iRouteCounter >= this._nRestartInterval)
@@ -224,36 +223,36 @@ namespace MPMileage
         /// </summary>
         internal bool ProcessWorkUnit(WorkUnit wu)
         {
-            object @object;
-            object location2;
-            object[] obj;
-            object[] array;
-            double num2;
+            object startLocation;
+            object endLocation;
+            object[] waypointArgs;
+            object[] segmentArgs;
+            double days;
             double time;
-            @object = this.FindLocation(wu.StartLocation);
+            startLocation = this.FindLocation(wu.StartLocation);
             // The end location is not looked up once the start has failed.
-            if (@object == null) { wu.SetError(WorkUnit.ErrorCode.BadStart); return false; }
-            location2 = this.FindLocation(wu.EndLocation);
-            if (location2 == null)
+            if (startLocation == null) { wu.SetError(WorkUnit.ErrorCode.BadStart); return false; }
+            endLocation = this.FindLocation(wu.EndLocation);
+            if (endLocation == null)
             {
-                ReleaseComObject(@object);
+                ReleaseComObject(startLocation);
                 wu.SetError(WorkUnit.ErrorCode.BadEnd);
                 return false;
             }
 
             object[] args = new object[1];
-            double num3;
-            double num4;
+            double straightDistance;
+            double distance;
             decimal cost;
             // Straight-line mode saves zero time and cost. It still counts toward the restart
             // interval.
             if (myPM.RouteType == RouteTypeEnum.geoSegmentStraight)
             {
-                args[0] = location2;
-                num3 = (double)@object.GetType().InvokeMember("DistanceTo", System.Reflection.BindingFlags.InvokeMethod, null, @object, args);
-                wu.Save(num3, 0.0, 0.0);
-                ReleaseComObject(@object);
-                ReleaseComObject(location2);
+                args[0] = endLocation;
+                straightDistance = (double)startLocation.GetType().InvokeMember("DistanceTo", System.Reflection.BindingFlags.InvokeMethod, null, startLocation, args);
+                wu.Save(straightDistance, 0.0, 0.0);
+                ReleaseComObject(startLocation);
+                ReleaseComObject(endLocation);
                 if (myPM.RestartInterval > 0)
                     this._iRouteCounter++;
                 return false;
@@ -263,22 +262,22 @@ namespace MPMileage
             // profile reapplied each time.
             this._mpRoute.GetType().InvokeMember("Clear", System.Reflection.BindingFlags.InvokeMethod, null, this._mpRoute, null);
             this.SetRouteParameters();
-            object obj2 = this._mpRoute.GetType().InvokeMember("Waypoints", System.Reflection.BindingFlags.GetProperty, null, this._mpRoute, null);
-            obj = new object[2];
-            obj[0] = @object;
-            obj[1] = "start";
-            object obj3 = obj2.GetType().InvokeMember("Add", System.Reflection.BindingFlags.InvokeMethod, null, obj2, obj);
-            array = new object[1];
-            array[0] = myPM.RouteType;
+            object waypoints = this._mpRoute.GetType().InvokeMember("Waypoints", System.Reflection.BindingFlags.GetProperty, null, this._mpRoute, null);
+            waypointArgs = new object[2];
+            waypointArgs[0] = startLocation;
+            waypointArgs[1] = "start";
+            object waypoint = waypoints.GetType().InvokeMember("Add", System.Reflection.BindingFlags.InvokeMethod, null, waypoints, waypointArgs);
+            segmentArgs = new object[1];
+            segmentArgs[0] = myPM.RouteType;
             // Both waypoints get the configured route type. Straight-line mode has already
             // returned, so only driving types reach here.
-            obj3.GetType().InvokeMember("SegmentPreferences", System.Reflection.BindingFlags.SetProperty, null, obj3, array);
-            obj[0] = location2;
-            obj[1] = "end";
-            obj3 = obj2.GetType().InvokeMember("Add", System.Reflection.BindingFlags.InvokeMethod, null, obj2, obj);
-            array[0] = myPM.RouteType;
-            obj3.GetType().InvokeMember("SegmentPreferences", System.Reflection.BindingFlags.SetProperty, null, obj3, array);
-            obj[0] = null;
+            waypoint.GetType().InvokeMember("SegmentPreferences", System.Reflection.BindingFlags.SetProperty, null, waypoint, segmentArgs);
+            waypointArgs[0] = endLocation;
+            waypointArgs[1] = "end";
+            waypoint = waypoints.GetType().InvokeMember("Add", System.Reflection.BindingFlags.InvokeMethod, null, waypoints, waypointArgs);
+            segmentArgs[0] = myPM.RouteType;
+            waypoint.GetType().InvokeMember("SegmentPreferences", System.Reflection.BindingFlags.SetProperty, null, waypoint, segmentArgs);
+            waypointArgs[0] = null;
             // Counted before Calculate, so routes that fail still bring the next restart closer.
             if (myPM.RestartInterval > 0)
                 this._iRouteCounter++;
@@ -291,32 +290,32 @@ namespace MPMileage
                 // A failed calculation is final for this unit: it is marked BadRoute and not
                 // retried.
                 wu.SetError(WorkUnit.ErrorCode.BadRoute);
-                ReleaseComObject(@object);
-                ReleaseComObject(location2);
+                ReleaseComObject(startLocation);
+                ReleaseComObject(endLocation);
                 return false;
             }
             try
             {
-                num4 = (double)this._mpRoute.GetType().InvokeMember("Distance", System.Reflection.BindingFlags.GetProperty, null, this._mpRoute, null);
+                distance = (double)this._mpRoute.GetType().InvokeMember("Distance", System.Reflection.BindingFlags.GetProperty, null, this._mpRoute, null);
                 cost = (decimal)this._mpRoute.GetType().InvokeMember("Cost", System.Reflection.BindingFlags.GetProperty, null, this._mpRoute, null);
                 // TripTime is used when overnight stays are on, DrivingTime otherwise.
                 if (myPM.OvernightStays)
-                    num2 = (double)this._mpRoute.GetType().InvokeMember("TripTime", System.Reflection.BindingFlags.GetProperty, null, this._mpRoute, null);
+                    days = (double)this._mpRoute.GetType().InvokeMember("TripTime", System.Reflection.BindingFlags.GetProperty, null, this._mpRoute, null);
                 else
-                    num2 = (double)this._mpRoute.GetType().InvokeMember("DrivingTime", System.Reflection.BindingFlags.GetProperty, null, this._mpRoute, null);
+                    days = (double)this._mpRoute.GetType().InvokeMember("DrivingTime", System.Reflection.BindingFlags.GetProperty, null, this._mpRoute, null);
             }
             catch (Exception)
             {
                 // The unit is not marked as failed here; the caller restarts MapPoint and runs it
                 // again.
-                ReleaseComObject(@object);
-                ReleaseComObject(location2);
+                ReleaseComObject(startLocation);
+                ReleaseComObject(endLocation);
                 return true;
             }
-            time = this.myPM.ConvertTime(num2);
-            wu.Save(num4, time, (double)cost);
-            ReleaseComObject(@object);
-            ReleaseComObject(location2);
+            time = this.myPM.ConvertTime(days);
+            wu.Save(distance, time, (double)cost);
+            ReleaseComObject(startLocation);
+            ReleaseComObject(endLocation);
             return false;
         }
 
@@ -360,23 +359,23 @@ namespace MPMileage
             }
             object[] args = new object[1];
             args[0] = sPinName;
-            object obj2 = this._mpMap.GetType().InvokeMember("FindPushpin", System.Reflection.BindingFlags.InvokeMethod, null, this._mpMap, args);
-            if (obj2 == null)
+            object pushpin = this._mpMap.GetType().InvokeMember("FindPushpin", System.Reflection.BindingFlags.InvokeMethod, null, this._mpMap, args);
+            if (pushpin == null)
             {
                 return null;
             }
-            object obj3 = obj2.GetType().InvokeMember("Location", System.Reflection.BindingFlags.GetProperty, null, obj2, null);
-            if (obj3 == null)
+            object location = pushpin.GetType().InvokeMember("Location", System.Reflection.BindingFlags.GetProperty, null, pushpin, null);
+            if (location == null)
             {
                 this._controller.LocationCache.AddPinNotFound(sPinName);
             }
             else
             {
-                double lng = (double)obj3.GetType().InvokeMember("Longitude", System.Reflection.BindingFlags.GetProperty, null, obj3, null);
-                double lat = (double)obj3.GetType().InvokeMember("Latitude", System.Reflection.BindingFlags.GetProperty, null, obj3, null);
+                double lng = (double)location.GetType().InvokeMember("Longitude", System.Reflection.BindingFlags.GetProperty, null, location, null);
+                double lat = (double)location.GetType().InvokeMember("Latitude", System.Reflection.BindingFlags.GetProperty, null, location, null);
                 this._controller.LocationCache.AddPin(sPinName, lng, lat);
             }
-            return obj3;
+            return location;
         }
 
         private object FindCoordLocation(double lng, double lat)
@@ -387,11 +386,11 @@ namespace MPMileage
                 return null;
             }
             object[] args = new object[3];
-            double num = 100.0;
+            double altitude = 100.0;
             // GetLocation takes latitude before longitude.
             args[0] = lat;
             args[1] = lng;
-            args[2] = num;
+            args[2] = altitude;
             return this._mpMap.GetType().InvokeMember("GetLocation", System.Reflection.BindingFlags.InvokeMethod, null, this._mpMap, args);
         }
 
@@ -414,22 +413,22 @@ namespace MPMileage
             args[3] = region;
             args[4] = postcode;
             args[5] = country;
-            object obj2 = this._mpMap.GetType().InvokeMember("FindAddressResults", System.Reflection.BindingFlags.InvokeMethod, null, this._mpMap, args);
-            int num = (int)obj2.GetType().InvokeMember("ResultsQuality", System.Reflection.BindingFlags.GetProperty, null, obj2, null);
+            object results = this._mpMap.GetType().InvokeMember("FindAddressResults", System.Reflection.BindingFlags.InvokeMethod, null, this._mpMap, args);
+            int quality = (int)results.GetType().InvokeMember("ResultsQuality", System.Reflection.BindingFlags.GetProperty, null, results, null);
             // Only these two quality values are accepted, and the result at index 1 is used. Any
             // other quality is cached as not found, so that address is not looked up again.
-            if ((num == 0) || (num == 1))
+            if ((quality == 0) || (quality == 1))
             {
                 args = new object[1];
                 args[0] = 1;
-                object ret = obj2.GetType().InvokeMember("Item", System.Reflection.BindingFlags.GetProperty, null, obj2, args);
-                ReleaseComObject(obj2);
+                object ret = results.GetType().InvokeMember("Item", System.Reflection.BindingFlags.GetProperty, null, results, args);
+                ReleaseComObject(results);
                 double lng = (double)ret.GetType().InvokeMember("Longitude", System.Reflection.BindingFlags.GetProperty, null, ret, null);
                 double lat = (double)ret.GetType().InvokeMember("Latitude", System.Reflection.BindingFlags.GetProperty, null, ret, null);
                 this._controller.LocationCache.AddAddress(street, city, othercity, region, postcode, country, lng, lat);
                 return ret;
             }
-            ReleaseComObject(obj2);
+            ReleaseComObject(results);
             this._controller.LocationCache.AddAddressNotFound(street, city, othercity, region, postcode, country);
             return null;
         }
@@ -440,39 +439,39 @@ namespace MPMileage
         /// </summary>
         private void SetRouteParameters()
         {
-            object @object = this._mpRoute.GetType().InvokeMember("DriverProfile", System.Reflection.BindingFlags.GetProperty, null, this._mpRoute, null);
-            @object.GetType().InvokeMember("Speed", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param2_Interstate);
-            @object.GetType().InvokeMember("Speed", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param2_Arterial);
-            @object.GetType().InvokeMember("Speed", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param2_Limited);
-            @object.GetType().InvokeMember("Speed", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param2_Other);
-            @object.GetType().InvokeMember("Speed", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param2_Street);
+            object driverProfile = this._mpRoute.GetType().InvokeMember("DriverProfile", System.Reflection.BindingFlags.GetProperty, null, this._mpRoute, null);
+            driverProfile.GetType().InvokeMember("Speed", System.Reflection.BindingFlags.SetProperty, null, driverProfile, this.Param2_Interstate);
+            driverProfile.GetType().InvokeMember("Speed", System.Reflection.BindingFlags.SetProperty, null, driverProfile, this.Param2_Arterial);
+            driverProfile.GetType().InvokeMember("Speed", System.Reflection.BindingFlags.SetProperty, null, driverProfile, this.Param2_Limited);
+            driverProfile.GetType().InvokeMember("Speed", System.Reflection.BindingFlags.SetProperty, null, driverProfile, this.Param2_Other);
+            driverProfile.GetType().InvokeMember("Speed", System.Reflection.BindingFlags.SetProperty, null, driverProfile, this.Param2_Street);
             if (myPM.RouteType == RouteTypeEnum.geoSegmentPreferred)
             {
-                @object.GetType().InvokeMember("PreferredRoads", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param2_PInterstate);
-                @object.GetType().InvokeMember("PreferredRoads", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param2_POther);
-                @object.GetType().InvokeMember("PreferredRoads", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param2_PArterial);
-                @object.GetType().InvokeMember("PreferredRoads", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param2_PToll);
+                driverProfile.GetType().InvokeMember("PreferredRoads", System.Reflection.BindingFlags.SetProperty, null, driverProfile, this.Param2_PInterstate);
+                driverProfile.GetType().InvokeMember("PreferredRoads", System.Reflection.BindingFlags.SetProperty, null, driverProfile, this.Param2_POther);
+                driverProfile.GetType().InvokeMember("PreferredRoads", System.Reflection.BindingFlags.SetProperty, null, driverProfile, this.Param2_PArterial);
+                driverProfile.GetType().InvokeMember("PreferredRoads", System.Reflection.BindingFlags.SetProperty, null, driverProfile, this.Param2_PToll);
                 // The ferry preference is sent only when the region read at startup set _bEurope.
                 if (this._bEurope)
                 {
-                    @object.GetType().InvokeMember("PreferredRoads", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param2_PFerry);
+                    driverProfile.GetType().InvokeMember("PreferredRoads", System.Reflection.BindingFlags.SetProperty, null, driverProfile, this.Param2_PFerry);
                 }
             }
             if (myPM.CostRequested)
             {
-                @object.GetType().InvokeMember("DrivingCostUnits", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param1_DrivingCostUnits);
-                @object.GetType().InvokeMember("FuelConsumptionUnits", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param1_FuelConsumptionUnits);
-                @object.GetType().InvokeMember("DrivingCost", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param1_DrivingCost);
-                @object.GetType().InvokeMember("FuelConsumptionCity", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param1_FuelConsumptionCity);
-                @object.GetType().InvokeMember("FuelConsumptionHighway", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param1_FuelConsumptionHighway);
+                driverProfile.GetType().InvokeMember("DrivingCostUnits", System.Reflection.BindingFlags.SetProperty, null, driverProfile, this.Param1_DrivingCostUnits);
+                driverProfile.GetType().InvokeMember("FuelConsumptionUnits", System.Reflection.BindingFlags.SetProperty, null, driverProfile, this.Param1_FuelConsumptionUnits);
+                driverProfile.GetType().InvokeMember("DrivingCost", System.Reflection.BindingFlags.SetProperty, null, driverProfile, this.Param1_DrivingCost);
+                driverProfile.GetType().InvokeMember("FuelConsumptionCity", System.Reflection.BindingFlags.SetProperty, null, driverProfile, this.Param1_FuelConsumptionCity);
+                driverProfile.GetType().InvokeMember("FuelConsumptionHighway", System.Reflection.BindingFlags.SetProperty, null, driverProfile, this.Param1_FuelConsumptionHighway);
             }
-            @object.GetType().InvokeMember("IncludeRestStops", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param1_IncludeRestStops);
+            driverProfile.GetType().InvokeMember("IncludeRestStops", System.Reflection.BindingFlags.SetProperty, null, driverProfile, this.Param1_IncludeRestStops);
             if (myPM.RestStops && myPM.OvernightStays)
             {
-                @object.GetType().InvokeMember("TimeBetweenRests", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param1_TimeBetweenRests);
-                @object.GetType().InvokeMember("RestStopDuration", System.Reflection.BindingFlags.SetProperty, null, @object, this.Param1_RestStopDuration);
+                driverProfile.GetType().InvokeMember("TimeBetweenRests", System.Reflection.BindingFlags.SetProperty, null, driverProfile, this.Param1_TimeBetweenRests);
+                driverProfile.GetType().InvokeMember("RestStopDuration", System.Reflection.BindingFlags.SetProperty, null, driverProfile, this.Param1_RestStopDuration);
             }
-            ReleaseComObject(@object);
+            ReleaseComObject(driverProfile);
         }
 
         /// <summary>
@@ -491,30 +490,30 @@ namespace MPMileage
         /// </summary>
         private bool StartMapPoint(string fname)
         {
-            object[] objArray;
-            object[] objArray2;
-            bool flag;
+            object[] unitsArgs;
+            object[] openMapArgs;
+            bool retry;
             if (this._mpApp != null)
                 this.CloseMapPoint();
             lock (_oCreatorLock)
             {
-                objArray = new object[1];
-                objArray2 = new object[2];
-                flag = true;
-                while (flag)
+                unitsArgs = new object[1];
+                openMapArgs = new object[2];
+                retry = true;
+                while (retry)
                 {
                     try
                     {
                         this._mpApp = Microsoft.VisualBasic.Interaction.CreateObject("MapPoint.Application");
                         // Keeps the instance hidden.
                         this._mpApp.GetType().InvokeMember("Visible", System.Reflection.BindingFlags.SetProperty, null, this._mpApp, this.Param1_False);
-                        flag = false;
+                        retry = false;
                     }
-                    catch (Exception exception1)
+                    catch (Exception exception)
                     {
-                        if (MessageBox.Show("Could not start MapPoint. This might be because the operating system was paused, or MapPoint has not been properly installed.\nError Message:" + exception1.Message + "\nWould you like to try again?", "MPMileage: MapPoint Error", MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.Yes)
+                        if (MessageBox.Show("Could not start MapPoint. This might be because the operating system was paused, or MapPoint has not been properly installed.\nError Message:" + exception.Message + "\nWould you like to try again?", "MPMileage: MapPoint Error", MessageBoxButtons.YesNo, MessageBoxIcon.Hand) == DialogResult.Yes)
                         {
-                            flag = true;
+                            retry = true;
                         }
                         else
                         {
@@ -522,15 +521,15 @@ namespace MPMileage
                         }
                     }
                 }
-                objArray2[0] = fname;
-                objArray2[1] = false;
+                openMapArgs[0] = fname;
+                openMapArgs[1] = false;
                 // Only pushpin input opens the map file, since pins are looked up by name in it.
                 // Other modes use the ActiveMap of the new instance.
                 if (myPM.LocationType == LocationTypeEnum.Pushpins)
                 {
                     try
                     {
-                        this._mpApp.GetType().InvokeMember("OpenMap", System.Reflection.BindingFlags.InvokeMethod, null, this._mpApp, objArray2);
+                        this._mpApp.GetType().InvokeMember("OpenMap", System.Reflection.BindingFlags.InvokeMethod, null, this._mpApp, openMapArgs);
                     }
                     catch (Exception)
                     {
@@ -546,8 +545,8 @@ namespace MPMileage
                 {
                     // Set before any lookup, so DistanceTo and Distance come back in the
                     // configured units.
-                    objArray[0] = myPM.DistanceUnits;
-                    this._mpApp.GetType().InvokeMember("Units", System.Reflection.BindingFlags.SetProperty, null, this._mpApp, objArray);
+                    unitsArgs[0] = myPM.DistanceUnits;
+                    this._mpApp.GetType().InvokeMember("Units", System.Reflection.BindingFlags.SetProperty, null, this._mpApp, unitsArgs);
                     this._mpMap = this._mpApp.GetType().InvokeMember("ActiveMap", System.Reflection.BindingFlags.GetProperty, null, this._mpApp, null);
                     this._mpRoute = this._mpMap.GetType().InvokeMember("ActiveRoute", System.Reflection.BindingFlags.GetProperty, null, this._mpMap, null);
                     // Read once per start; SetRouteParameters uses _bEurope for the ferry
