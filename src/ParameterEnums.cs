@@ -1,5 +1,3 @@
-using System.Windows.Forms;
-
 namespace MPMileage {
 /// <summary>
 /// Member order sets each value's underlying int; reordering changes them.
