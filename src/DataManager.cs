@@ -975,10 +975,10 @@ namespace MPMileage
 		/// Returns true when a problem was found, with req_comment set. Otherwise the out flag
 		/// receives the _abColumnsTextResult entry for that column.
 		/// </summary>
-		private bool CheckColumnExistsAndIsNumeric( string fld, string lbl, out bool isNumeric, out string req_comment )
+		private bool CheckColumnExistsAndIsNumeric( string fld, string lbl, out bool isText, out string req_comment )
 		{
 			req_comment = "";
-			isNumeric = false;
+			isText = false;
 			if ( fld.Length == 0 )
 				req_comment = "You must select a database column for your " + lbl + ".";
 			else
@@ -987,7 +987,7 @@ namespace MPMileage
 				if ( i == -1 )
 					req_comment = "You must select a new database column for your " + lbl + ".";
 				else
-					isNumeric = (bool)(_abColumnsTextResult[ i ]);
+					isText = (bool)(_abColumnsTextResult[ i ]);
 			}
 			return ( req_comment.Length > 0 );
 		}
