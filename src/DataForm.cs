@@ -452,7 +452,7 @@ namespace MPMileage
 			// The help file is expected in the same folder as this assembly.
 			Help.ShowHelp(this, workstr + "\\MPMileage.chm", 
 				HelpNavigator.Topic, "Setting_the_Database_Parameter.htm");
-			return;		}
+		}
 
 		private void cbCalcField_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
@@ -510,9 +510,8 @@ namespace MPMileage
 		private void textBoxDataSource_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 			
-			// 13 is Enter. Suppressing the key press keeps it from being passed on to the text
-			// box.
-			if (e.KeyValue == 13)
+			// Suppressing the key press keeps it from being passed on to the text box.
+			if (e.KeyCode == Keys.Enter)
 			{
 				ChangeDatabaseName(textBoxDataSource.Text);
 				e.Handled = true;
